@@ -485,7 +485,7 @@ namespace Gunrox
             // remove special slashes
             string p1 = MakePathNoOpen(MakePathNoClose(path1)); // removing both open and close slashes
             string p2 = MakePathNoOpen(MakePathNoClose(path2)); // removing both open and close slashes
-            return Path.Combine(p1, p2);
+            return Path.Combine(p1, p2).Replace('\\', Path.DirectorySeparatorChar);
         }
 
         /// <summary>
@@ -565,7 +565,7 @@ namespace Gunrox
             {
                 return path;
             }
-            return path.Replace("/", "\\");
+            return path.Replace('/', Path.DirectorySeparatorChar).Replace('\\', Path.DirectorySeparatorChar);
         }
 
 
