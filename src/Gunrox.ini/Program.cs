@@ -557,7 +557,7 @@ namespace Gunrox
         }
 
         /// <summary>
-        /// Fix '/' slashes into '\', if needed
+        /// Fix '/' and '\' slashes into the system's one, if needed
         /// </summary>
         public static string FixPathSlahes(string path)
         {
