@@ -559,7 +559,7 @@ namespace Gunrox
         /// <summary>
         /// Fix '/' and '\' slashes into the system's one, if needed
         /// </summary>
-        public static string FixPathSlahes(string path)
+        public static string FixPathSlashes(string path)
         {
             if (path.Length == 0)
             {

@@ -23,7 +23,7 @@ namespace Gunrox
             _xml = node;
             _id = GetInt("id");
             _description = GetString("description");
-            _texture = Program.FixPathSlahes(Program.GetNodeText(node.SelectSingleNode("visual/texture")));
+            _texture = Program.FixPathSlashes(Program.GetNodeText(node.SelectSingleNode("visual/texture")));
             _type = Program.GetStuffType(description);
 
             try
