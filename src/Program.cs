@@ -121,7 +121,7 @@ namespace Gunrox
                 }
             }
             tStar = new cTexture(CombPath(Gunrox.Program.Config.GAMEDIR, @"data\texture\gui\screen", "gui2.png"));
-            tStar.Curve(235, 42, 16, 16);
+            tStar.Cut(235, 42, 16, 16);
             #endregion
 
             Status = "Data loading complete";

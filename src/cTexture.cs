@@ -60,9 +60,9 @@ namespace Gunrox
         }
 
         /// <summary>
-        /// Curve just one image from texture, to get image from texture, use .Image to get texture image
+        /// Cut just one image from texture, to get image from texture, use .Image to get texture image
         /// </summary>
-        public void Curve(int textureoffsetx , int textureoffsety , int width, int height)
+        public void Cut(int textureoffsetx , int textureoffsety , int width, int height)
         {
             Bitmap b = new Bitmap(width, height);
             Graphics g = Graphics.FromImage(b);
