@@ -312,7 +312,7 @@ namespace Gunrox
         public static EventHandler OnStatusChanged = null;
         #endregion
 
-        #region Revents procedures
+        #region Events procedures
         private static string Status
         {
             set
