@@ -44,7 +44,7 @@ namespace Gunrox
         /// </summary>
         public static bool InitProgram()
         {
-            if (Gunrox.Program.Config.GAMEDIR.Length == 0)
+            if (Config.GAMEDIR.Length == 0)
             {
                 //asking for game dir
                 FolderBrowserDialog f = new FolderBrowserDialog();
@@ -72,7 +72,7 @@ namespace Gunrox
 
             #region Load Language
             Language.Clear();
-            string[] f = Directory.GetFiles(CombPath(Gunrox.Program.Config.GAMEDIR, Gunrox.Program.LangPath));
+            string[] f = Directory.GetFiles(CombPath(Config.GAMEDIR, LangPath));
             if (f != null)
             {
                 for (int i = 0; i < f.Length; i++)
@@ -88,11 +88,11 @@ namespace Gunrox
 
             #region Extract stuff.paq to temp directory
             Stuff.Clear();
-            string StuffFileName = CombPath(Gunrox.Program.Config.GAMEDIR, Gunrox.Program.PackageDir, "stuff.paq");
-            if (ExtractFile(StuffFileName, Gunrox.Program.TEMPDIR) == true)
+            string StuffFileName = CombPath(Config.GAMEDIR, PackageDir, "stuff.paq");
+            if (ExtractFile(StuffFileName, TEMPDIR) == true)
             {
                 //load from temp directory
-                f = Directory.GetFiles(CombPath(Gunrox.Program.TEMPDIR, Gunrox.Program.StuffDir));
+                f = Directory.GetFiles(CombPath(TEMPDIR, StuffDir));
                 if (f != null)
                 {
                     for (int i = 0; i < f.Length; i++)
@@ -120,13 +120,13 @@ namespace Gunrox
                     Stuff[i].PrecacheTexture();
                 }
             }
-            tStar = new cTexture(CombPath(Gunrox.Program.Config.GAMEDIR, @"data\texture\gui\screen", "gui2.png"));
+            tStar = new cTexture(CombPath(Config.GAMEDIR, @"data\texture\gui\screen", "gui2.png"));
             tStar.Cut(235, 42, 16, 16);
             #endregion
 
             Status = "Data loading complete";
             // clean up
-            DeleteDirectory(Gunrox.Program.TEMPDIR);
+            DeleteDirectory(TEMPDIR);
             return true;
         }
 
@@ -140,7 +140,7 @@ namespace Gunrox
             {
                 return true;
             }
-            Texture.Add(new cTexture(CombPath(Gunrox.Program.Config.GAMEDIR, "data", FileName)));
+            Texture.Add(new cTexture(CombPath(Config.GAMEDIR, "data", FileName)));
             return true;
         }
 
@@ -331,9 +331,9 @@ namespace Gunrox
         /// <summary>
         ///  2005 only: find xml node, with starting searching from document, not node you have
         /// </summary>
-        public static System.Xml.XmlNode FindNodeHard(System.Xml.XmlNode node, string name)
+        public static XmlNode FindNodeHard(XmlNode node, string name)
         {
-            System.Xml.XmlNodeList nl = node.OwnerDocument.GetElementsByTagName(name);
+            XmlNodeList nl = node.OwnerDocument.GetElementsByTagName(name);
             if (nl.Count > 0)
             {
                 return nl[0];
@@ -344,7 +344,7 @@ namespace Gunrox
         /// <summary>
         /// Find xml node, by name
         /// </summary>
-        public static System.Xml.XmlNode FindNode(System.Xml.XmlNode node, string name)
+        public static XmlNode FindNode(XmlNode node, string name)
         {
             for (int i = 0; i < node.ChildNodes.Count; i++)
             {
@@ -404,7 +404,7 @@ namespace Gunrox
         {
             get
             {
-                return CombPath(System.IO.Path.GetTempPath(), "gunrox");
+                return CombPath(Path.GetTempPath(), "gunrox");
             }
         }
 
