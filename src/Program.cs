@@ -224,7 +224,6 @@ namespace Gunrox
                         }
                     }
                 }
-                doc = null;
                 return true;
             }
             catch
